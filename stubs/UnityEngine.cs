@@ -33,7 +33,7 @@ namespace UnityEngine {
 		// Calls the method of that name, public or private, on every component that has one,
 		// handing it the value where the method takes one.
 		public void SendMessage (string methodName, object value = null) {
-			foreach (var component in components.ToArray()) {
+			foreach (var component in components) {
 				var method = component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 				if (method != null)
 					method.Invoke(component, method.GetParameters().Length == 0 ? null : new[] { value });
