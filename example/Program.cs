@@ -20,6 +20,7 @@ var extra = Make<ExtraPointsTxt>();
 var fade = Make<FadeInText>();
 var fadeCopy = Make<FadeInTextCOPY>();
 var pop = Make<TextPop>();
+var popScript = pop.GetComponent<TextPop>();
 var total = new GameObject();
 total.AddComponent<Total>();
 GameObject[] frameObjects = { fade, fadeCopy, pop, tiltObject };
@@ -42,15 +43,15 @@ extra.SendMessage("boombaby", total);
 Console.WriteLine($"extra points object active: {extra.activeSelf}");
 
 Input.acceleration.x = tilt;
+Time.deltaTime = Time.fixedDeltaTime;
 for (int frame = 1; frame <= 1250; frame++) {
 	if (frame == 1201) {
 		antiTilt.tiltOff = true;
 		Input.acceleration.x = 0f;
 	}
-	Time.deltaTime = Time.fixedDeltaTime;
 	foreach (var go in frameObjects)
 		go.SendMessage(go == tiltObject ? "FixedUpdate" : "Update");
-	if (pop.GetComponent<TextPop>().isFadeout && Mesh(pop).color.a <= 0f) {
+	if (popScript.isFadeout && Mesh(pop).color.a <= 0f) {
 		pop.SendMessage("PopLoop");
 		Console.WriteLine("TextPop faded out: PopLoop");
 	}
