@@ -36,7 +36,7 @@ public class AntiTilt : MonoBehaviour {
 		
 		// position
 		var desiredRotationEuler = transform.localEulerAngles;
-		var desiredPositionEuler = transform.localPosition;
+		var desiredPosition = transform.localPosition;
 		
 		// tiltOff freezes only the rotation. The position below still follows the tilt.
 		if (!tiltOff)
@@ -48,14 +48,14 @@ public class AntiTilt : MonoBehaviour {
 			desiredRotationEuler.x = Mathf.Abs(iPhoneTiltNormalised)*5f;
 		}
 
-		desiredPositionEuler.x = iPhoneTiltNormalised * -2f;
+		desiredPosition.x = iPhoneTiltNormalised * -2f;
 		float desZpos = -Mathf.Abs(iPhoneTiltNormalised)*6f;
 		// Inside FixedUpdate, Time.deltaTime equals the fixed step, so Z closes 4% of the gap
 		// toward -6 per 0.02 s step.
-		desiredPositionEuler.z = Mathf.Lerp(desiredPositionEuler.z, desZpos, Time.deltaTime*2f);
+		desiredPosition.z = Mathf.Lerp(desiredPosition.z, desZpos, Time.deltaTime*2f);
 		
 		transform.localEulerAngles = desiredRotationEuler;
-		transform.localPosition = desiredPositionEuler;
+		transform.localPosition = desiredPosition;
 		
 	}
 	
